@@ -1,8 +1,7 @@
 using AngleSharp.Dom;
 using AngleSharp.Dom.Events;
-using AngleSharp.Dom.Html;
-using AngleSharp.Extensions;
-using AngleSharp.Parser.Html;
+using AngleSharp.Html.Dom;
+using AngleSharp.Html.Parser;
 using System;
 using System.Linq;
 
@@ -32,7 +31,7 @@ namespace AngleSharpSample
 </body>
 </html>";
             var parser = new HtmlParser();
-            var document = parser.Parse(html);
+            var document = parser.ParseDocument(html);
 
             Console.WriteLine("FULL HTML:");
             Console.WriteLine(document.DocumentElement.OuterHtml);
